@@ -1,0 +1,37 @@
+using Daltavio.App.ViewModels;
+using Daltavio.App.Services;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+
+namespace Daltavio.App.Views.Fragments
+{
+    /// <summary>
+    /// ControlPanel.xaml에 대한 상호 작용 논리
+    /// </summary>
+    public partial class ControlPanel : UserControl
+    {
+        private ControlPanelModel _mv;
+
+        public ControlPanel()
+        {
+            InitializeComponent();
+            _mv = new ControlPanelModel(new DialogService());
+            DataContext = _mv;
+        }
+
+        /// <summary>
+        /// Dragging anywhere on the strip moves its host window; nothing happens when the control
+        /// is not inside a window.
+        /// </summary>
+        private void DragPoint(object sender, MouseButtonEventArgs e)
+        {
+            if (e.LeftButton == MouseButtonState.Pressed)
+            {
+                // DragMove is only valid while the left button is down, which is why it is checked
+                // first.
+                Window.GetWindow(this)?.DragMove();
+            }
+        }
+    }
+}

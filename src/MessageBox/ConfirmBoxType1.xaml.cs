@@ -1,0 +1,54 @@
+using System.Windows;
+
+namespace Daltavio.App.Views.MessageBox
+{
+    /// <summary>
+    /// ConfirmBoxType1.xaml에 대한 상호 작용 논리
+    /// </summary>
+    public partial class ConfirmBoxType1 : Window
+    {
+        public bool Result { get; private set; }
+
+        /// <summary>
+        /// The id goes in a Run placed before the message; contents[0] is the title and contents[1]
+        /// is the message, so at least two entries are needed.
+        /// </summary>
+        public ConfirmBoxType1(string id, string[] contents, Window owner = null)
+        {
+            InitializeComponent();
+            ShowInTaskbar = false;
+
+            if (owner != null)
+                Owner = owner;
+
+            Loaded += (_, __) => UpdatePosition(); // 약간 지연 후 실행
+
+            subId.Text = id;
+            titleBlock.Text = contents[0];
+            messageBlock.Text = contents[1];
+        }
+
+        private void UpdatePosition()
+        {
+            if (Owner == null) return;
+            UpdateLayout();
+            // UpdateLayout makes the measured size valid before centring. For example, an 800×600
+            // owner at (0,0) and a 400×200 box give (200,200).
+            Left = Owner.Left + (Owner.ActualWidth - ActualWidth) / 2;
+            Top = Owner.Top + (Owner.ActualHeight - ActualHeight) / 2;
+        }
+
+        private void Confirm_Click(object sender, RoutedEventArgs e)
+        {
+            // Callers read Result after the window closes; closing it any other way leaves false.
+            Result = true;
+            Close();
+        }
+
+        private void Cancel_Click(object sender, RoutedEventArgs e)
+        {
+            Result = false;
+            Close();
+        }
+    }
+}
