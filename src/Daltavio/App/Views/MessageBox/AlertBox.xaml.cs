@@ -9,13 +9,15 @@ namespace Daltavio.App.Views.MessageBox
     public partial class AlertBox : Window
     {
         /// <summary>
-        /// This overload never sets Owner, so UpdatePosition returns early and the box is not
-        /// centred.
+        /// Centred over the owner once loaded; with a null owner it keeps its default position.
         /// </summary>
         public AlertBox(Window owner = null)
         {
             InitializeComponent();
             ShowInTaskbar = false;
+
+            if (owner != null)
+                Owner = owner;
 
             Loaded += (_, __) => UpdatePosition(); // 약간 지연 후 실행
         }

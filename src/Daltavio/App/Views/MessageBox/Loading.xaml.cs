@@ -10,8 +10,8 @@ namespace Daltavio.App.Views.MessageBox
     public partial class Loading : UserControl
     {
         /// <summary>
-        /// The callback runs only on a change, so the false default never collapses the control; it
-        /// stays visible until IsOpen goes true and then false.
+        /// The control starts collapsed, matching the false default; the callback shows it while
+        /// IsOpen is true.
         /// </summary>
         public static readonly DependencyProperty IsOpenProperty =
             DependencyProperty.Register(
@@ -23,6 +23,7 @@ namespace Daltavio.App.Views.MessageBox
         public Loading()
         {
             InitializeComponent();
+            Visibility = Visibility.Collapsed;
         }
 
         public bool IsOpen

@@ -1,0 +1,14 @@
+using Daltavio.App.ViewModels;
+using System.Windows.Controls;
+
+namespace Daltavio.App.Views
+{
+    public partial class SettingView : UserControl
+    {
+        public SettingView()
+        {
+            InitializeComponent();
+            DataContext = new SettingViewModel();
+        }
+    }
+}
