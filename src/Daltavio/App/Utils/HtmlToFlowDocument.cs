@@ -82,8 +82,8 @@ namespace Eonevpn.Core.Utils
                         span = link;
                         break;
                     case "img":
-                        if (attributes.TryGetValue("src", out var src))
-                            Add(new InlineUIContainer(new Image { Source = new BitmapImage(new Uri(src)), MaxWidth = width, Stretch = Stretch.Uniform }));
+                        if (attributes.TryGetValue("src", out var src) && Uri.TryCreate(src, UriKind.Absolute, out var uri))
+                            Add(new InlineUIContainer(new Image { Source = new BitmapImage(uri), MaxWidth = width, Stretch = Stretch.Uniform }));
                         break;
                 }
 
