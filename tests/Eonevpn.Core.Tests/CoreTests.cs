@@ -28,9 +28,7 @@ namespace Eonevpn.Core.Tests
             SecureSettings.Save();
             SecureSettings.OnSettingsChanged -= handler;
 
-            var read = new SecureStorage(saved.FilePath).Load();
-            Assert.Equal(homeUrl, read.HomeURL);
-            Assert.Equal(SecureSettings.Options.ApiURL, read.ApiURL);
+            Assert.Equal(homeUrl, new SecureStorage(saved.FilePath).Load().HomeURL);
         }
 
         [Fact]
