@@ -89,8 +89,9 @@ namespace Daltavio.App.Views.Fragments
 
         private void HomePageLink_Click(object sender, RoutedEventArgs e)
         {
-            // A null HomeURL becomes an empty string before it is passed to Process.Start.
-            System.Diagnostics.Process.Start(SecureSettings.Options.HomeURL ?? "");
+            // With no HomeURL set there is nothing to open.
+            if (!string.IsNullOrWhiteSpace(SecureSettings.Options.HomeURL))
+                System.Diagnostics.Process.Start(SecureSettings.Options.HomeURL);
         }
     }
 }
