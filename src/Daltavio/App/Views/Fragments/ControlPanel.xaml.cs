@@ -11,13 +11,13 @@ namespace Daltavio.App.Views.Fragments
     /// </summary>
     public partial class ControlPanel : UserControl
     {
-        private ControlPanelModel _mv;
+        private ControlPanelModel _viewModel;
 
         public ControlPanel()
         {
             InitializeComponent();
-            _mv = new ControlPanelModel(new DialogService());
-            DataContext = _mv;
+            _viewModel = new ControlPanelModel(new DialogService());
+            DataContext = _viewModel;
         }
 
         /// <summary>
