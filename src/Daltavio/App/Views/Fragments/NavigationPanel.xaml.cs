@@ -65,7 +65,7 @@ namespace Daltavio.App.Views.Fragments
         /// Opens the service entry page from PageFactory; navigation is skipped when the main
         /// window is not a MainWindow.
         /// </summary>
-        private async void HomeButton_Click(object sender, RoutedEventArgs e)
+        private async void ServiceButton_Click(object sender, RoutedEventArgs e)
         {
             if (Application.Current.MainWindow is MainWindow mainWindow)
             {
