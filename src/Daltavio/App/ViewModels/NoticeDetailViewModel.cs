@@ -74,7 +74,7 @@ namespace Daltavio.App.ViewModels
                     var noticeData = response.Data;
                     // The registration date is reformatted in place as "yyyy.MM.dd" before the
                     // object is published.
-                    noticeData.RegDate = (noticeData?.RegDate).ToFormat("yyyy.MM.dd");
+                    noticeData.RegDate = noticeData.RegDate.ToFormat("yyyy.MM.dd");
                     Notice = noticeData;
                 }
 
